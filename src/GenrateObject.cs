@@ -29,13 +29,13 @@ public class GenrateObject : MonoBehaviour
         GameObject newObj = Instantiate(this.gameObject) as GameObject;
         newObj.GetComponent<SpriteRenderer>().sprite = sp;
         // Set Its location here
-        newObj.AddComponent<CakeLocation>();
+        CakeLocation location = newObj.AddComponent<CakeLocation>();
         print("Sprite obj " + newObj.name);
-        newObj.AddComponent<Drag_Generic>();
-        FindObjectOfType<Drag_Generic>().max_x = FindObjectOfType<CakeLocation>().maxX;
-        FindObjectOfType<Drag_Generic>().min_x = FindObjectOfType<CakeLocation>().minX;
-        FindObjectOfType<Drag_Generic>().max_y = FindObjectOfType<CakeLocation>().maxX;
-        FindObjectOfType<Drag_Generic>().max_x = FindObjectOfType<CakeLocation>().maxY;
+        Drag_Generic drag = newObj.AddComponent<Drag_Generic>();
+        drag.max_x = location.maxX;
+        drag.min_x = location.minX;
+        drag.max_y = location.maxY;
+        drag.min_y = location.minY;
         newObj.transform.SetParent(GameObject.Find("CakeCompletd").transform);
     }
 }
