@@ -33,11 +33,26 @@ public class Scene
 
     public static void Many(Type type, params string[] names)
     {
-        foreach (string name in names) Make(name, type);
+        foreach (string name in names) Make(name, type == null ? new Type[0] : new[] { type });
     }
 
-    public static void Touch(GameObject trigger, GameObject other, string message = "OnTriggerEnter") =>
-        trigger.SendMessage(message, other.GetComponent<Collider>() ?? other.AddComponent<BoxCollider>());
+    public static Collider Body(GameObject go) => go.GetComponent<Collider>() ?? go.AddComponent<BoxCollider>();
+
+    /// <summary>
+    /// Sends a trigger message as Unity's physics would: only while both colliders are enabled.
+    /// </summary>
+    public static void Touch(GameObject trigger, GameObject other, string message = "OnTriggerEnter")
+    {
+        if (Body(trigger).enabled && Body(other).enabled) trigger.SendMessage(message, Body(other));
+    }
+
+    /// <summary>
+    /// Sends a tap as Unity's input would: only to an object whose collider is enabled.
+    /// </summary>
+    public static void Click(GameObject go)
+    {
+        if (Body(go).enabled) go.SendMessage("OnMouseDown");
+    }
 
     public static void Run(float seconds) => Host.Run(seconds);
 
