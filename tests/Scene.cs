@@ -31,6 +31,13 @@ public class Scene
         return go;
     }
 
+    public static GameObject Tagged(string tag, string name, params Type[] components)
+    {
+        GameObject go = Make(name, components);
+        go.tag = tag;
+        return go;
+    }
+
     public static void Many(Type type, params string[] names)
     {
         foreach (string name in names) Make(name, type == null ? new Type[0] : new[] { type });
