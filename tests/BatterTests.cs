@@ -166,4 +166,32 @@ public class BatterTests : Scene
         stirrer.gameObject.SendMessage("OnMouseUp");
         Assert.False(GameObject.Find("Mixture sound").GetComponent<AudioSource>().isPlaying);
     }
+
+    [Fact]
+    public void TheButtonsBringTheIngredientsAndEggsIn()
+    {
+        Mixing mixing = controller.GetComponent<Mixing>();
+        Many(null, "flourbox", "bakingPowderbox", "sissor", "eggPot", "eggPot (1)");
+        Make("oilPot", typeof(BoxCollider)).GetComponent<BoxCollider>().enabled = false;
+        Make("head", typeof(Animator)).GetComponent<Animator>().enabled = false;
+        mixing.OnClickFlourBtn(GameObject.Find("flourbox"));
+        mixing.OnClickOilBtn(GameObject.Find("oilPot"));
+        mixing.OnclickBakingBtn(GameObject.Find("bakingPowderbox"));
+        mixing.OnClickEggBtn();
+        mixing.MoveGridDown(grid2);
+        Run(5);
+        Assert.Equal(-3.67f, GameObject.Find("flourbox").transform.localPosition.x, 3);
+        Assert.Equal(-0.681f, GameObject.Find("sissor").transform.localPosition.y, 3);
+        Assert.Equal(2.68f, GameObject.Find("oilPot").transform.localPosition.x, 3);
+        Assert.Equal(0.43f, GameObject.Find("bakingPowderbox").transform.localPosition.y, 3);
+        Assert.Equal(-1.45f, GameObject.Find("eggPot (1)").transform.position.y, 3);
+        Assert.Equal(-6, grid2.transform.position.y, 3);
+        controller.SendMessage("OnClickOilHead");
+        Assert.True(GameObject.Find("oilPot").GetComponent<BoxCollider>().enabled);
+        Assert.True(GameObject.Find("head").GetComponent<Animator>().enabled);
+        mixing.ShowEggInBown1();
+        Assert.True(Shown("eggInBowl (1)"));
+        Run(3);
+        Assert.Equal(-6, GameObject.Find("eggPot (1)").transform.position.x, 3);
+    }
 }
