@@ -10,9 +10,10 @@ public class Drag : MonoBehaviour
     void OnMouseDown()
     {
         offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(Input.mousePosition);
-        if (DragSound())
+        AudioSource sound = DragSound();
+        if (sound)
         {
-            DragSound().Play();
+            sound.Play();
         }
     }
 
@@ -25,9 +26,10 @@ public class Drag : MonoBehaviour
     void OnMouseUp()
     {
         GameManager.Instance.isMoving = false;
-        if (DragSound())
+        AudioSource sound = DragSound();
+        if (sound)
         {
-            DragSound().Stop();
+            sound.Stop();
         }
     }
 
