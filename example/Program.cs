@@ -10,7 +10,6 @@ bgsound.AddComponent<AudioSource>().Play();
 GameObject main = new GameObject("Main");
 MainScene menu = main.AddComponent<MainScene>();
 nextSceneScript next = main.AddComponent<nextSceneScript>();
-new GameObject("nextBtn");
 ExitPopUp exit = main.AddComponent<ExitPopUp>();
 exit.ExitPopBg = new GameObject("ExitPopBg");
 exit.ExitPopBg.AddComponent<Image>();

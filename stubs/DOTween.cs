@@ -6,10 +6,9 @@ namespace DG.Tweening
 {
     public static class DOTween
     {
-        internal static HashSet<object> playing = new HashSet<object>();
+        public static HashSet<object> playing = new HashSet<object>();
 
         public static int Play(object id) => playing.Add(id) ? 1 : 0;
         public static int Pause(object id) => playing.Remove(id) ? 1 : 0;
-        public static bool IsTweening(object id) => playing.Contains(id);
     }
 }

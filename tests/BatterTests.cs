@@ -88,10 +88,10 @@ public class BatterTests : Scene
             if (boxes[i] != "flourbox") continue;
             Run(1);
             Assert.True(GameObject.Find("chaanParticle").GetComponent<ParticleSystem>().isPlaying);
-            Assert.True(DOTween.IsTweening("chaan"));
+            Assert.True(DOTween.playing.Contains("chaan"));
             Run(5);
             Assert.False(GameObject.Find("chaanParticle").GetComponent<ParticleSystem>().isPlaying);
-            Assert.False(DOTween.IsTweening("chaan"));
+            Assert.False(DOTween.playing.Contains("chaan"));
         }
         Assert.False(Unlocked(6));
         Assert.Equal(-7.2f, GameObject.Find("flourbox").transform.localPosition.x, 3);

@@ -41,7 +41,7 @@ public class BottleTests : Scene
         Assert.False(hand.activeSelf);
         Assert.True(GameObject.Find("drops").GetComponent<ParticleSystem>().isPlaying);
         Assert.False(GameObject.Find("on").GetComponent<BoxCollider>().enabled);
-        Assert.True(DOTween.IsTweening("aquaClrCir"));
+        Assert.True(DOTween.playing.Contains("aquaClrCir"));
         Run(5);
         Assert.Equal(1, GameObject.Find("liquid").transform.localScale.y, 3);
         bottles.StopFillingParticle();
@@ -52,7 +52,7 @@ public class BottleTests : Scene
         Make("hand");
         bottles.OnClickGlitterOnBTn();
         Assert.True(GameObject.Find("glitter").GetComponent<ParticleSystem>().isPlaying);
-        Assert.True(DOTween.IsTweening("aqua_Shinner"));
+        Assert.True(DOTween.playing.Contains("aqua_Shinner"));
         bottles.StopGliterParticle();
         Assert.False(GameObject.Find("glitter").GetComponent<ParticleSystem>().isPlaying);
         bottles.MoveObjectToCenter(Make("item"));
@@ -77,15 +77,15 @@ public class BottleTests : Scene
                 DOTween.Pause(chain[i]);
                 Make("hand");
                 bottles.SendMessage(fill);
-                Assert.True(DOTween.IsTweening(chain[i]));
+                Assert.True(DOTween.playing.Contains(chain[i]));
                 if (i != 0) continue;
                 Make("hand");
                 bottles.SendMessage("OnClickGlitterOnBTn");
-                Assert.True(DOTween.IsTweening("aqua" + glitter));
+                Assert.True(DOTween.playing.Contains("aqua" + glitter));
             }
             Make("hand");
             bottles.SendMessage("OnClickGlitterOnBTn");
-            Assert.True(DOTween.IsTweening("orange" + glitter));
+            Assert.True(DOTween.playing.Contains("orange" + glitter));
             Object.Destroy(bottles);
         }
     }

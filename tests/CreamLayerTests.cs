@@ -46,7 +46,7 @@ public class CreamLayerTests : Scene
 
     void Spread(GameObject layer)
     {
-        spoon.AddComponent<Drag>();
+        if (!spoon.GetComponent<Drag>()) spoon.AddComponent<Drag>();
         Click(spoon);
         spoon.SendMessage("OnMouseDrag");
         Touch(spoonCol, layer);
@@ -86,8 +86,16 @@ public class CreamLayerTests : Scene
         Assert.True(Shown("hand"));
 
         Touch(spoonCol, layer);
+        spoon.AddComponent<Drag>();
+        Click(spoon);
+        spoon.SendMessage("OnMouseDrag");
         Touch(spoonCol, layer, "OnTriggerStay");
-        Assert.Equal(0, layer.GetComponent<SpriteRenderer>().color.a);
+        float whitened = layer.GetComponent<SpriteRenderer>().color.a;
+        Assert.True(whitened > 0);
+        spoon.SendMessage("OnMouseUp");
+        Touch(spoonCol, layer, "OnTriggerStay");
+        Assert.Equal(whitened, layer.GetComponent<SpriteRenderer>().color.a);
+        Assert.False(GameObject.Find("aaa sound").GetComponent<AudioSource>().isPlaying);
         for (int n = 1; n <= 4; n++) Layer("layer (" + n + ")").transform.localPosition = new Vector3(-9, 0);
         Spread(layer);
         Assert.True(layer.GetComponent<SpriteRenderer>().color.a >= 1);

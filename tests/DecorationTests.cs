@@ -39,7 +39,7 @@ public class DecorationTests : Scene
         GameObject box = Tagged("front", "cake_box", typeof(Drag), typeof(BoxCollider));
         Touch(layer, box);
         Assert.Null(box.GetComponent<Drag>());
-        Assert.True(DOTween.IsTweening("glier_box"));
+        Assert.True(DOTween.playing.Contains("glier_box"));
         Run(2);
         Assert.Equal(0.9946f, box.transform.localPosition.y, 3);
 
@@ -73,11 +73,11 @@ public class DecorationTests : Scene
         Assert.True(GameObject.Find("collisionSound").GetComponent<AudioSource>().isPlaying);
         for (int i = 0; i < items.Length; i++)
         {
-            Assert.False(DOTween.IsTweening(next[i]));
+            Assert.False(DOTween.playing.Contains(next[i]));
             Touch(layer, Tagged("front", items[i]));
-            Assert.True(DOTween.IsTweening(next[i]));
+            Assert.True(DOTween.playing.Contains(next[i]));
         }
-        Assert.True(DOTween.IsTweening("Scroll Bttons"));
+        Assert.True(DOTween.playing.Contains("Scroll Bttons"));
         Assert.False(layer.GetComponent<BoxCollider>().enabled);
     }
 

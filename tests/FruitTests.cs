@@ -51,9 +51,10 @@ public class FruitTests : Scene
         Assert.False(selection.mixchers[1].GetComponent<Animator>().enabled);
         Assert.True(GameObject.Find("onBtn").GetComponent<BoxCollider>().enabled);
 
+        Vector3 inPlace = machine.transform.position;
         machine.GetComponent<mixingMachine>().OnAnimationEnd();
         Run(0.9f);
-        Assert.Equal(-2.47f + 2.47f, GameObject.Find("nextBtn").transform.position.y);
+        Assert.Equal(inPlace, machine.transform.position);
         Run(6);
         Assert.Equal(-1.03f, GameObject.Find("mixcher2").transform.localPosition.y, 3);
         Assert.Equal(-10.754f, machine.transform.position.x, 3);

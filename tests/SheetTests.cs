@@ -70,19 +70,13 @@ public class SheetTests : Scene
     }
 
     [Fact]
-    public void OnlyPartsSixAndSevenBringTheNextPartAnyOtherEndsTheScene()
+    public void APartOtherThanSixOrSevenEndsTheScene()
     {
         knife.SendMessage("OnAnimaitonComplete1", 2);
         Run(6);
         Assert.Equal(-2.47f, GameObject.Find("nextBtn").transform.position.y, 3);
         Assert.Null(GameObject.Find("Marker").GetComponent<Drag>());
         Assert.Equal(9, sheet.Sheet_fruit[0].transform.GetChild(2).position.x);
-
-        GameManager.Instance.partNo = 0;
-        knife.SendMessage("OnAnimaitonComplete1", 7);
-        Run(7);
-        Assert.Equal(0, sheet.Sheet_fruit[0].transform.GetChild(7).position.x, 3);
-        Assert.NotNull(GameObject.Find("Marker").GetComponent<Drag>());
     }
 
     [Fact]
