@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The game state that lives across scenes, one instance for the whole game.
+/// The game state that lives across scenes, one instance for each cake: Home starts the next cake
+/// from a fresh one.
 /// </summary>
 public class GameManager
 {

@@ -31,5 +31,6 @@ public class nextSceneScript : MonoBehaviour {
         // Destroyed at once, before the 0.7 s delayed load.
         Destroy(GameObject.Find("bgsound"));
         Destroy(GameObject.Find("FinalCake"));
+        GameManager.Instance = new GameManager();
     }
 }

@@ -6,7 +6,9 @@ public class SheetTests : Scene
     cuttingSheet sheet;
     GameObject knife;
 
-    public SheetTests()
+    public SheetTests() => Build();
+
+    void Build()
     {
         GameManager.Instance.KnifeNumber = GameManager.Instance.SheetNo = 3;
         GameObject fruitSheet = Make("fruit sheet");
@@ -77,6 +79,19 @@ public class SheetTests : Scene
         Assert.Equal(-2.47f, GameObject.Find("nextBtn").transform.position.y, 3);
         Assert.Null(GameObject.Find("Marker").GetComponent<Drag>());
         Assert.Equal(9, sheet.Sheet_fruit[0].transform.GetChild(2).position.x);
+    }
+
+    [Fact]
+    public void HomeStartsTheNextCakeFromTheFirstCut()
+    {
+        knife.SendMessage("OnAnimaitonComplete1", 2);
+        Run(6);
+        Object.FindObjectOfType<nextSceneScript>().OnClickHomeBtn();
+        Run(1);
+        Make("Main Camera", typeof(Camera));
+        Build();
+        knife.SendMessage("OnAnimaitonComplete1", 6);
+        Assert.NotNull(GameObject.Find("0part2").GetComponent<Rigidbody>());
     }
 
     [Fact]
