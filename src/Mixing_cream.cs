@@ -2,11 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class Mixing_cream : MonoBehaviour {
-    /// <summary>
-    /// Holds only the most recently tapped object. When a tween finishes, its callback enables the
-    /// collider of whatever objCol refers to at that moment.
-    /// </summary>
-    GameObject objCol = null;
     Vector3 pos = new Vector3(2.42f, -4.62f, 0);
 
     void Start() {
@@ -17,15 +12,14 @@ public class Mixing_cream : MonoBehaviour {
     }
 
     public void OnClickMilkBtn(GameObject obj) {
-        objCol = obj;
         // The collider is enabled only when this move completes, through the oncomplete callback
-        // on this object.
+        // on this object, which is handed the moved object.
         iTween.MoveTo(obj, iTween.Hash("x", 2.446f, "Y", 0.46f, "speed", 2.65f, "easetype", iTween.EaseType.easeOutBack, "isLocal", true,
-            "Oncomplete", "EnableBoxCollider", "OnCompletetarget", gameObject));
+            "Oncomplete", "EnableBoxCollider", "OnCompletetarget", gameObject, "oncompleteparams", obj));
     }
 
-    void EnableBoxCollider() {
-        objCol.GetComponent<BoxCollider>().enabled = true;
+    void EnableBoxCollider(GameObject obj) {
+        obj.GetComponent<BoxCollider>().enabled = true;
     }
 
     public void OnClickSugarBtn(GameObject obj) {
@@ -36,9 +30,8 @@ public class Mixing_cream : MonoBehaviour {
     }
 
     public void OnclickButterBtn(GameObject obj) {
-        objCol = obj;
         iTween.MoveTo(obj, iTween.Hash("x", 2.8f, "speed", 2.65f, "easetype", iTween.EaseType.easeOutBack, "isLocal", true,
-             "Oncomplete", "EnableBoxCollider", "OnCompletetarget", gameObject));
+             "Oncomplete", "EnableBoxCollider", "OnCompletetarget", gameObject, "oncompleteparams", obj));
     }
 
     public void MoveMixer() {

@@ -53,7 +53,7 @@ public class Rolling : MonoBehaviour {
             if (col.gameObject.name == "shape4")
             {
                 // shape4 is the last shape: it scales evenly to 0.8 and finishes with the next
-                // button instead of advancing.
+                // button, and ShowNextShape sends the roller away.
                 iTween.ScaleTo(col.gameObject, iTween.Hash("x", 0.8, "y", 0.8f, "time", 3f, "easetype", "linear", "Oncomplete", "ShowNextBtn", "OnCompleteTarget", gameObject));
             }
             else
@@ -98,6 +98,7 @@ public class Rolling : MonoBehaviour {
 
         FindObjectOfType<nextSceneScript>().MoveNextButton(false);
         GameObject.Find("CompltPartical").GetComponent<ParticleSystem>().Play();
+        ShowNextShape();
     }
 
     public void PauseiTween()

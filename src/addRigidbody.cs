@@ -19,7 +19,8 @@ public class addRigidbody : MonoBehaviour
     #region Ondown
     private void OnMouseDown()
     {
-        // Each tap adds a new Rigidbody, so a second tap on the same object adds another one.
+        // The first tap gives the object physics; the script then removes itself, so a second tap
+        // does nothing.
         this.gameObject.AddComponent<Rigidbody>();
 
         if (this.gameObject.tag == "front")
@@ -48,6 +49,7 @@ public class addRigidbody : MonoBehaviour
             GameObject.Find("CompltPartical").GetComponent<ParticleSystem>().Play();
         }
         GameObject.Find("mouldRemoveSound").GetComponent<AudioSource>().Play();
+        Destroy(this);
     }
     #endregion
 }

@@ -1,7 +1,7 @@
 // Stand-in for iTween, the tweening library, written from the calls the scripts make: MoveTo,
 // ScaleTo, ScaleFrom, RotateTo, RotateBy and FadeTo move their target over the host's frames, end
-// exactly on the target value and then send "oncomplete"; Stop ends an object's tweens. Every ease
-// type runs as linear.
+// exactly on the target value and then send "oncomplete" with "oncompleteparams"; Stop ends an
+// object's tweens. Every ease type runs as linear.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -70,7 +70,7 @@ public class iTween
             }
             tweens.Remove(tween);
             if (tween.args.TryGetValue("oncomplete", out object callback))
-                ((GameObject)tween.args.GetValueOrDefault("oncompletetarget") ?? tween.target).SendMessage((string)callback);
+                ((GameObject)tween.args.GetValueOrDefault("oncompletetarget") ?? tween.target).SendMessage((string)callback, tween.args.GetValueOrDefault("oncompleteparams"));
         }
     }
 

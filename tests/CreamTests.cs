@@ -41,10 +41,13 @@ public class CreamTests : Scene
         Assert.Equal(1, GameObject.Find("sugar").transform.localScale.x, 3);
 
         GameObject butter = Make("butter", typeof(BoxCollider));
-        butter.GetComponent<BoxCollider>().enabled = false;
+        GameObject jug = Make("jug", typeof(BoxCollider));
+        foreach (GameObject item in new[] { butter, jug }) item.GetComponent<BoxCollider>().enabled = false;
+        mixing.OnClickMilkBtn(jug);
         mixing.OnclickButterBtn(butter);
         Run(2);
         Assert.True(butter.GetComponent<BoxCollider>().enabled);
+        Assert.True(jug.GetComponent<BoxCollider>().enabled);
         mixing.ShowButterParts();
         Assert.True(Shown("butter4"));
         Assert.True(GameObject.Find("spoonBtn").GetComponent<Button>().enabled);
