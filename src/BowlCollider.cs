@@ -12,9 +12,9 @@ public class BowlCollider : MonoBehaviour
     /// Filled once in Start, so objects tagged later are never matched.
     /// </summary>
     GameObject[] ObjectInbowl;
-    GameObject Go;
+    GameObject matchedObject;
     GameObject colObject;
-    float temp;
+    float parentZ;
     int buttonNum;
     int eggcounter;
     #endregion
@@ -25,7 +25,7 @@ public class BowlCollider : MonoBehaviour
         ObjectInbowl = GameObject.FindGameObjectsWithTag("objectInBowl");
         buttonNum = 0;
         eggcounter = 0;
-        temp = 0;
+        parentZ = 0;
     }
     #endregion
 
@@ -43,16 +43,16 @@ public class BowlCollider : MonoBehaviour
                 foreach (GameObject go in ObjectInbowl)
                 {
                     // Matching uses Contains, so "milk" also matches "milkbox". With several
-                    // matches the last one in the array wins, and Go keeps its old value when
-                    // nothing matches.
+                    // matches the last one in the array wins, and matchedObject keeps its old value
+                    // when nothing matches.
                     if (col.gameObject.name.Contains(go.name))
                     {
-                        Go = go;
+                        matchedObject = go;
                     }
                 }
                 StartCoroutine(ScaleGameObject());
                 // Set after the coroutine starts, which is safe only because the coroutine waits
-                // 0.7 s before StopAniamaiton reads colObject.
+                // 0.7 s before StopAnimation reads colObject.
                 colObject = col.gameObject;
             }
 
@@ -118,42 +118,42 @@ public class BowlCollider : MonoBehaviour
         yield return new WaitForSeconds(0.7f);
         colObject.transform.parent.GetComponent<BoxCollider>().enabled = true;
         GameObject.FindObjectOfType<CommonScript>().RemoveFromChild(colObject);
-        // temp is never assigned after Start, so this sets the parent's z to 0.
-        colObject.transform.parent.position = new Vector3(colObject.transform.parent.position.x, colObject.transform.parent.position.y, temp);
+        // parentZ is never assigned after Start, so this sets the parent's z to 0.
+        colObject.transform.parent.position = new Vector3(colObject.transform.parent.position.x, colObject.transform.parent.position.y, parentZ);
         GameObject.Find("scissor cutting sound").GetComponent<AudioSource>().Stop();
     }
     
     IEnumerator ScaleGameObject()
     {
         yield return new WaitForSeconds(0.7f);
-        // Go is null when no bowl object matched, and then StopAniamaiton is never called and no
-        // button unlocks.
-        if (Go)
+        // matchedObject is null when no bowl object matched, and then StopAnimation is never called
+        // and no button unlocks.
+        if (matchedObject)
         {
-            if(Go.name == "milk")
+            if(matchedObject.name == "milk")
             {
                 // Milk and flour grow to their own sizes with a 0.4 s delay. Everything else grows
                 // to 1 with 0.5 s.
-                iTween.ScaleTo(Go, iTween.Hash("x", 0.8, "y", 0.8,
-                     "easetype", "linear", "time", 3f, "Oncomplete", "StopAniamaiton", "OncompleteTarget", this.gameObject, "delay", 0.4f));
+                iTween.ScaleTo(matchedObject, iTween.Hash("x", 0.8, "y", 0.8,
+                     "easetype", "linear", "time", 3f, "Oncomplete", "StopAnimation", "OncompleteTarget", this.gameObject, "delay", 0.4f));
                 GameObject.Find("pouring Milk").GetComponent<AudioSource>().Play();
             }
-            else if(Go.name == "flour")
+            else if(matchedObject.name == "flour")
             {
-                iTween.ScaleTo(Go, iTween.Hash("x", 1.5, "y", 1.29,
-                   "easetype", "linear", "time", 3f, "Oncomplete", "StopAniamaiton", "OncompleteTarget", this.gameObject, "delay", 0.4f));
+                iTween.ScaleTo(matchedObject, iTween.Hash("x", 1.5, "y", 1.29,
+                   "easetype", "linear", "time", 3f, "Oncomplete", "StopAnimation", "OncompleteTarget", this.gameObject, "delay", 0.4f));
                 GameObject.Find("flour filling").GetComponent<AudioSource>().Play();
             }
             else
             {
-                iTween.ScaleTo(Go, iTween.Hash("x", 1, "y", 1,
-                     "easetype", "linear", "time", 3f, "Oncomplete", "StopAniamaiton", "OncompleteTarget", this.gameObject, "delay", 0.5f));
+                iTween.ScaleTo(matchedObject, iTween.Hash("x", 1, "y", 1,
+                     "easetype", "linear", "time", 3f, "Oncomplete", "StopAnimation", "OncompleteTarget", this.gameObject, "delay", 0.5f));
 
-                if (Go.name == "sugar" || Go.name == "bakingPowder")
+                if (matchedObject.name == "sugar" || matchedObject.name == "bakingPowder")
                 {
                     GameObject.Find("flour filling").GetComponent<AudioSource>().Play();
                 }
-                else if (Go.name == "oil")
+                else if (matchedObject.name == "oil")
                 {
                     GameObject.Find("Liquid droping").GetComponent<AudioSource>().Play();
                 }
@@ -163,13 +163,13 @@ public class BowlCollider : MonoBehaviour
 
     #endregion
 
-    #region StopAniamaiton
+    #region StopAnimation
 
     /// <summary>
     /// Called by iTween when the bowl fill tween ends. Child 0 of the dropped item must be its pour
     /// particle, because it is moved to "Main" and a second call would take the next child.
     /// </summary>
-    void StopAniamaiton()
+    void StopAnimation()
     {
         colObject.transform.GetChild(0).GetComponent<ParticleSystem>().Stop();
         colObject.transform.GetChild(0).parent = GameObject.Find("Main").transform;

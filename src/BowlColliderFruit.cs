@@ -8,9 +8,9 @@ public class BowlColliderFruit : MonoBehaviour
 {
     #region Variables
     GameObject[] ObjectInbowl;
-    GameObject Go;
+    GameObject matchedObject;
     GameObject colObject;
-    float temp;
+    float parentZ;
     int buttonNum;
     int eggcounter;
     #endregion
@@ -21,7 +21,7 @@ public class BowlColliderFruit : MonoBehaviour
         ObjectInbowl = GameObject.FindGameObjectsWithTag("objectInBowl");
         buttonNum = 0;
         eggcounter = 0;
-        temp = 0;
+        parentZ = 0;
     }
     #endregion
 
@@ -36,13 +36,13 @@ public class BowlColliderFruit : MonoBehaviour
                 col.gameObject.GetComponent<BoxCollider>().enabled = false;
 
                 Destroy(col.gameObject.GetComponent<Drag>());
-                // Contains-based match with no break, so the last match in the array wins and Go
-                // keeps its old value when nothing matches.
+                // Contains-based match with no break, so the last match in the array wins and
+                // matchedObject keeps its old value when nothing matches.
                 foreach (GameObject go in ObjectInbowl)
                 {
                     if (col.gameObject.name.Contains(go.name))
                     {
-                        Go = go;
+                        matchedObject = go;
                     }
                 }
                 StartCoroutine(ScaleGameObject());
@@ -101,28 +101,28 @@ public class BowlColliderFruit : MonoBehaviour
         yield return new WaitForSeconds(0.7f);
         colObject.transform.parent.GetComponent<BoxCollider>().enabled = true;
         GameObject.FindObjectOfType<CommonScript>().RemoveFromChild(colObject);
-        colObject.transform.parent.position = new Vector3(colObject.transform.parent.position.x, colObject.transform.parent.position.y, temp);
+        colObject.transform.parent.position = new Vector3(colObject.transform.parent.position.x, colObject.transform.parent.position.y, parentZ);
         GameObject.Find("scissor cutting sound").GetComponent<AudioSource>().Stop();
     }
 
     IEnumerator ScaleGameObject()
     {
         yield return new WaitForSeconds(0.7f);
-        if (Go)
+        if (matchedObject)
         {
-            if (Go.name == "milk")
+            if (matchedObject.name == "milk")
             {
-                iTween.ScaleTo(Go, iTween.Hash("x", 1, "y", 1,
-                     "easetype", "linear", "time", 3f, "Oncomplete", "StopAniamaiton", "OncompleteTarget", this.gameObject, "delay", 0.4f));
+                iTween.ScaleTo(matchedObject, iTween.Hash("x", 1, "y", 1,
+                     "easetype", "linear", "time", 3f, "Oncomplete", "StopAnimation", "OncompleteTarget", this.gameObject, "delay", 0.4f));
                 // The sound waits the same 0.4 s as the tween delay, so pouring starts when the
                 // scaling does.
                 yield return new WaitForSeconds(0.4f);
                 GameObject.Find("pouring Milk").GetComponent<AudioSource>().Play();
             }
-            else if (Go.name == "flour")
+            else if (matchedObject.name == "flour")
             {
-                iTween.ScaleTo(Go, iTween.Hash("x", 1.5, "y", 1.29,
-                   "easetype", "linear", "time", 3f, "Oncomplete", "StopAniamaiton", "OncompleteTarget", this.gameObject, "delay", 0.4f));
+                iTween.ScaleTo(matchedObject, iTween.Hash("x", 1.5, "y", 1.29,
+                   "easetype", "linear", "time", 3f, "Oncomplete", "StopAnimation", "OncompleteTarget", this.gameObject, "delay", 0.4f));
                 yield return new WaitForSeconds(0.4f);
                 GameObject.Find("flour filling").GetComponent<AudioSource>().Play();
             }
@@ -130,8 +130,8 @@ public class BowlColliderFruit : MonoBehaviour
             {
                 // The remaining ingredients all play the flour filling sound, unlike the main
                 // bowl, which picks sounds by name.
-                iTween.ScaleTo(Go, iTween.Hash("x", 1, "y", 1,
-                     "easetype", "linear", "time", 3f, "Oncomplete", "StopAniamaiton", "OncompleteTarget", this.gameObject, "delay", 0.5f));
+                iTween.ScaleTo(matchedObject, iTween.Hash("x", 1, "y", 1,
+                     "easetype", "linear", "time", 3f, "Oncomplete", "StopAnimation", "OncompleteTarget", this.gameObject, "delay", 0.5f));
                 GameObject.Find("flour filling").GetComponent<AudioSource>().Play();
 
             }
@@ -140,13 +140,13 @@ public class BowlColliderFruit : MonoBehaviour
 
     #endregion
 
-    #region StopAniamaiton
+    #region StopAnimation
 
     /// <summary>
     /// Called by iTween when the fill tween ends. Child 0 is detached each time, so every item
     /// needs its own particle child.
     /// </summary>
-    void StopAniamaiton()
+    void StopAnimation()
     {
         colObject.transform.GetChild(0).GetComponent<ParticleSystem>().Stop();
         colObject.transform.GetChild(0).parent = GameObject.Find("Main").transform;

@@ -11,9 +11,9 @@ public class BowlCollider_cream : MonoBehaviour
 {
     #region Variables
     GameObject[] ObjectInbowl;
-    GameObject Go;
+    GameObject matchedObject;
     GameObject colObject;
-    float temp;
+    float parentZ;
     #endregion
 
     #region Start
@@ -35,16 +35,16 @@ public class BowlCollider_cream : MonoBehaviour
                 col.gameObject.GetComponent<BoxCollider>().enabled = false;
 
                 Destroy(col.gameObject.GetComponent<Drag>());
-                // Unlike the other bowls, the first match wins, and Go is reset to null until one
-                // is found. So no match leaves Go null, not stale.
+                // Unlike the other bowls, the first match wins, and matchedObject is reset to null until
+                // one is found. So no match leaves matchedObject null, not stale.
                 foreach (GameObject go in ObjectInbowl)
                 {
                     if (col.gameObject.name.Contains(go.name))
                     {
-                        Go = go;
+                        matchedObject = go;
                         break;
                     }
-                    Go = null;
+                    matchedObject = null;
                 }
                 StartCoroutine(ScaleGameObject());
                 colObject = col.gameObject;
@@ -88,8 +88,8 @@ public class BowlCollider_cream : MonoBehaviour
         iTween.MoveTo(obj, iTween.Hash("y", -4f, "speed", 2f, "easetype", "linear"));
         yield return new WaitForSeconds(0.7f);
         colObject.transform.parent.GetComponent<BoxCollider>().enabled = true;
-        // temp is never assigned, so the parent's z is set to 0.
-        colObject.transform.parent.position = new Vector3(colObject.transform.parent.position.x, colObject.transform.parent.position.y, temp);
+        // parentZ is never assigned, so the parent's z is set to 0.
+        colObject.transform.parent.position = new Vector3(colObject.transform.parent.position.x, colObject.transform.parent.position.y, parentZ);
         GameObject.Find("scissor cutting sound").GetComponent<AudioSource>().Stop();
     }
 
@@ -97,15 +97,15 @@ public class BowlCollider_cream : MonoBehaviour
     {
         yield return new WaitForSeconds(0.7f);
         // All matches grow to 1 over 3 s. Sounds play only for milk and sugar.
-        if (Go)
+        if (matchedObject)
         {
-            iTween.ScaleTo(Go, iTween.Hash("x", 1, "y", 1,
-                    "easetype", "linear", "time", 3f, "Oncomplete", "StopAniamaiton", "OncompleteTarget", this.gameObject, "delay", 0.5f));
-            if (Go.name == "milk")
+            iTween.ScaleTo(matchedObject, iTween.Hash("x", 1, "y", 1,
+                    "easetype", "linear", "time", 3f, "Oncomplete", "StopAnimation", "OncompleteTarget", this.gameObject, "delay", 0.5f));
+            if (matchedObject.name == "milk")
             {
                 GameObject.Find("pouring Milk").GetComponent<AudioSource>().Play();
             }
-            if (Go.name == "sugar")
+            if (matchedObject.name == "sugar")
             {
                 GameObject.Find("flour filling").GetComponent<AudioSource>().Play();
             }
@@ -120,7 +120,7 @@ public class BowlCollider_cream : MonoBehaviour
     /// Runs when iTween finishes the fill tween. It assumes child 0 of colObject is still the pour
     /// particle.
     /// </summary>
-    void StopAniamaiton()
+    void StopAnimation()
     {
         colObject.transform.GetChild(0).GetComponent<ParticleSystem>().Stop();
         colObject.transform.GetChild(0).parent = GameObject.Find("Main").transform;
