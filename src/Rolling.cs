@@ -119,11 +119,11 @@ public class Rolling : MonoBehaviour {
         // it lands.
         iTween.MoveTo(GameObject.Find("round_shape"), iTween.Hash("y", -4f, "time", 1.8f, "easetype", iTween.EaseType.easeOutBounce,"isLocal", true, "OnComplete", "EnableDrag", "OnCompleteTarget", gameObject));
         // Fires at 1.5 seconds, shortly before the drop tween ends, for a squash on landing.
-        Invoke("AniamateShape", 1.5f);
+        Invoke("AnimateShape", 1.5f);
         GameObject.Find("hand").GetComponent<SpriteRenderer>().enabled = false;
     }
 
-    void AniamateShape()
+    void AnimateShape()
     {
         iTween.ScaleFrom(GameObject.Find("round_shape"),iTween.Hash("x",0.8f, "Y", 0.8f, "time", 0.3f, "easetype",iTween.EaseType.easeOutBack));
     }

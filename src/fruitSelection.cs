@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// controller indexes fruits, fruit_Selected and mixchers alike. All three must be in the same
+/// fruitIndex indexes fruits, fruit_Selected and mixchers alike. All three must be in the same
 /// order, and the last two at least as long as fruits.
 /// </summary>
 public class fruitSelection : MonoBehaviour
@@ -10,53 +10,53 @@ public class fruitSelection : MonoBehaviour
     public GameObject[] fruits;
     public Sprite[] fruit_Selected;
     public GameObject[] mixchers;
-    int controller;
+    int fruitIndex;
 
 
     void RightClick()
     {
         // Wraps forward. With 4 fruits, index 3 goes back to 0.
-        if (controller < fruits.Length - 1)
+        if (fruitIndex < fruits.Length - 1)
         {
-            controller = controller + 1;
+            fruitIndex = fruitIndex + 1;
         }
         else
         {
-            controller = 0;
+            fruitIndex = 0;
         }
 
         foreach (GameObject obj in fruits)
         {
             obj.SetActive(false);
         }
-        fruits[controller].SetActive(true);
+        fruits[fruitIndex].SetActive(true);
     }
 
     void LeftClick()
     {
         // Wraps backward. Index 0 goes to the last fruit.
-        if (controller > 0)
+        if (fruitIndex > 0)
         {
-            controller = controller - 1;
+            fruitIndex = fruitIndex - 1;
         }
         else
         {
-            controller = fruits.Length - 1;
+            fruitIndex = fruits.Length - 1;
         }
         foreach (GameObject obj in fruits)
         {
             obj.SetActive(false);
         }
-        fruits[controller].SetActive(true);
+        fruits[fruitIndex].SetActive(true);
     }
 
     void OnClickFruit(int fruitNo)
     {
-        print("fruit NO " + fruitNo + " controller " + controller);
+        print("fruit NO " + fruitNo + " fruitIndex " + fruitIndex);
         fruitPanel.SetActive(false);
-        // The sprite shown comes from controller, but fruitNo is what gets stored for mixing. Both
+        // The sprite shown comes from fruitIndex, but fruitNo is what gets stored for mixing. Both
         // must refer to the same fruit.
-        GameObject.Find("frut").GetComponent<SpriteRenderer>().sprite = fruit_Selected[controller];
+        GameObject.Find("frut").GetComponent<SpriteRenderer>().sprite = fruit_Selected[fruitIndex];
         iTween.MoveTo(GameObject.Find("frut"),
             iTween.Hash("y", -0.53f, "speed", 3f, "easetype", iTween.EaseType.easeOutBounce));
         
@@ -85,7 +85,7 @@ public class fruitSelection : MonoBehaviour
 
     public void PlayFruitMixingAnimation()
     {// playanimation on mixcher on BTN press
-        mixchers[controller].SetActive(true);
+        mixchers[fruitIndex].SetActive(true);
         PlayAnimaiton();
 
         // Hide Useless Objects other on Screen
@@ -104,12 +104,12 @@ public class fruitSelection : MonoBehaviour
     {
         // Enabling the Animator starts the mixer. Disabling it freezes the mixer on its current
         // frame.
-        mixchers[controller].GetComponent<Animator>().enabled = true;
+        mixchers[fruitIndex].GetComponent<Animator>().enabled = true;
     }
 
     public void StopAnimation()
     {
-        mixchers[controller].GetComponent<Animator>().enabled = false;
+        mixchers[fruitIndex].GetComponent<Animator>().enabled = false;
 
     }
 }
