@@ -125,7 +125,7 @@ public class CreamWhiteCollider : MonoBehaviour
             // The spread hint hides on any frame spent spreading a layer.
             GameObject.Find("hand (1)").GetComponent<SpriteRenderer>().enabled = false;
         }
-        if (this.gameObject.name == "aaaCol" && col.gameObject.gameObject.name == "fullCreamLayer" && GameManager.Instance.isMoving == true)
+        if (this.gameObject.name == "aaaCol" && col.gameObject.name == "fullCreamLayer" && GameManager.Instance.isMoving == true)
         {
 
             clr = col.gameObject.GetComponent<SpriteRenderer>().color;

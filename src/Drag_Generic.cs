@@ -70,9 +70,6 @@ public class Drag_Generic : MonoBehaviour
         //update new position
         GameManager.Instance.is_new_position = gameObject.transform.position;
 
-        // This local is not read; the branches below recompute the same distance.
-        float distance = Vector2.Distance(GameManager.Instance.is_old_position, GameManager.Instance.is_new_position);
-
 
 
 

@@ -10,7 +10,7 @@ public class GenrateObject : MonoBehaviour
     public void Generate(GameObject obj)
     {
         print("obj Name " + obj.name);
-        GameObject newObj = Instantiate(this.gameObject) as GameObject;
+        GameObject newObj = Instantiate(this.gameObject);
         // obj must carry a UI Image. Its sprite is copied onto the clone's SpriteRenderer.
         newObj.GetComponent<SpriteRenderer>().sprite =  obj.GetComponent<Image>().sprite ;
         // Set Its location here
@@ -26,7 +26,7 @@ public class GenrateObject : MonoBehaviour
 
     public void Generate(Sprite sp)
     {
-        GameObject newObj = Instantiate(this.gameObject) as GameObject;
+        GameObject newObj = Instantiate(this.gameObject);
         newObj.GetComponent<SpriteRenderer>().sprite = sp;
         // Set Its location here
         CakeLocation location = newObj.AddComponent<CakeLocation>();

@@ -117,7 +117,7 @@ public class creamSquarPart : MonoBehaviour
                 GameObject.Find("CompltPartical").GetComponent<ParticleSystem>().Play();
             }
         }
-        if (this.gameObject.name == "aaaCol (1)" && col.gameObject.gameObject.name == "fullCreamLayerSqr"&& GameManager.Instance.isMoving==true)
+        if (this.gameObject.name == "aaaCol (1)" && col.gameObject.name == "fullCreamLayerSqr"&& GameManager.Instance.isMoving==true)
         {
 
             clr = col.gameObject.GetComponent<SpriteRenderer>().color;
