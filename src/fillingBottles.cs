@@ -18,7 +18,7 @@ public class fillingBottles : MonoBehaviour {
     string glitter_color_name;
 
     /// <summary>
-    /// bl is declared static but never used in the shown code.
+    /// bl is declared static but never used.
     /// </summary>
     static Dictionary<string, int> bl;
 
@@ -154,8 +154,8 @@ public class fillingBottles : MonoBehaviour {
     //For Making the Machine Move down
     public void MoveMachineDown(GameObject obj)
     {
-        // iTween takes its hash keys case-sensitively as written; the 1 s delay plus 1 s move
-        // matches the 2 s Invoke below, so the collider turns on just as the machine arrives.
+        // The 1 s delay plus 1 s move matches the 2 s Invoke below, so the collider turns on just
+        // as the machine arrives.
         iTween.MoveTo(obj, iTween.Hash("x", 1.31, "Y", 1.9, "time", 1f, "easetype", "linear", "delay", 1f));
 
         Invoke("enableBoxCollider", 2);
