@@ -26,13 +26,13 @@ public class CuttingDough : MonoBehaviour
     /// <summary>
     /// Meant for animation events. It changes the draw order of the dough sprite during the cut.
     /// </summary>
-    public void ChangeLayer(int ordr)
+    public void ChangeLayer(int order)
     {
-        GameObject.Find("fullDough").GetComponent<SpriteRenderer>().sortingOrder = ordr;
+        GameObject.Find("fullDough").GetComponent<SpriteRenderer>().sortingOrder = order;
     }
-    public void ChangeSquarLayer(int ordr)
+    public void ChangeSquarLayer(int order)
     {
-        GameObject.Find("fullDough_sqr").GetComponent<SpriteRenderer>().sortingOrder = ordr;
+        GameObject.Find("fullDough_sqr").GetComponent<SpriteRenderer>().sortingOrder = order;
     }
     /// <summary>
     /// Called when the round cut ends. It moves the slices off and shows the square button after 2

@@ -191,11 +191,11 @@ public class fillingBottles : MonoBehaviour {
 
     public void EnableAllButton()
     {
-        GameObject[] buttonsF = GameObject.FindGameObjectsWithTag("btn");
+        GameObject[] buttons = GameObject.FindGameObjectsWithTag("btn");
 
-        foreach (GameObject buttons in buttonsF)
+        foreach (GameObject button in buttons)
         {
-            buttons.GetComponent<UnityEngine.UI.Button>().enabled = true;
+            button.GetComponent<UnityEngine.UI.Button>().enabled = true;
         }
     }
 
